@@ -176,7 +176,7 @@ namespace UnityEngine
 		class Routine { public MonoBehaviour owner; public IEnumerator body; public float until; public int frame; }
 		static List<Routine> routines = new List<Routine> ();
 
-		/// <summary>A fresh run: no scene, no saved prefs, time from zero.</summary>
+		/// <summary>A fresh run: no scene, no saved prefs, no tilt, time from zero.</summary>
 		public static void Reset ()
 		{
 			Levels.Clear ();
@@ -185,6 +185,7 @@ namespace UnityEngine
 			PlayerPrefs.values.Clear ();
 			Time.time = 0;
 			Time.timeScale = 1;
+			Input.acceleration = new Vector3 ();
 			Random.generator = new System.Random (1);
 			quit = false;
 			pending = null;
