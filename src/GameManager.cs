@@ -54,8 +54,8 @@ if (waterfall) {
 		GameOverMenu.SetActive (false);
 		LvlCmpltdMnu.SetActive (false);
 		PauseMnu.SetActive (false);
-		// Music has no default here, so an unsaved key reads 0 and music stays off.
-		if (PlayerPrefs.GetInt ("Music") == 1) {
+		// Music defaults to on (1) when the key was never saved, as on the main menu.
+		if (PlayerPrefs.GetInt ("Music", 1) == 1) {
 				music.SetActive (true);
 		} else {
 				music.SetActive (false);

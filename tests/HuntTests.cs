@@ -91,6 +91,9 @@ public class HuntTests : Play
 	[Fact]
 	public void LevelStartFollowsSoundAndMusicSettings ()
 	{
+		// Before the setting is ever saved, music is on, as on the main menu.
+		Run ("load Level1");
+		Assert.True (Find ("Music").activeSelf);
 		PlayerPrefs.SetInt ("Sound", 0);
 		PlayerPrefs.SetInt ("Music", 0);
 		Run ("load Level1");
