@@ -98,10 +98,9 @@ public class Stag_Navigator : MonoBehaviour {
 					GrazeTimer = 0;
 					anim.SetBool("Graze", false);
 
-					// The int overload of Random.Range excludes its max, so the last entry is
-					// never picked. With the parent and 4 children, Length is 5 and indices 0 to 3
-					// are possible.
-					currWPIndex = Random.Range(0, WayPoints.Length - 1);
+					// The int overload of Random.Range excludes its max, so any waypoint, the
+					// parent included, may be picked.
+					currWPIndex = Random.Range(0, WayPoints.Length);
 					nav.SetDestination(WayPoints[currWPIndex].position);
 
 					currSpeed = WalkSpeed;

@@ -77,6 +77,20 @@ public class HuntTests : Play
 	}
 
 	[Fact]
+	public void WanderingDeerReachesTheLastWaypoint ()
+	{
+		Run ("load Level1");
+		Find ("Deer").GetComponent<Stag_Navigator> ().GrazingTime = 1;
+		Vector3 last = Find ("WayPoint4").transform.position;
+		bool reached = false;
+		for (int i = 0; i < 600 && !reached; i++) {
+			Run ("wait 0.5");
+			reached = Vector3.Distance (Find ("Deer").transform.position, last) < 1;
+		}
+		Assert.True (reached);
+	}
+
+	[Fact]
 	public void MinimapFollowsTheDeerAndTurnsThePlayersArrow ()
 	{
 		Run ("load Level1", "drag 200 0", "press Fire", "wait 2");
