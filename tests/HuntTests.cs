@@ -61,6 +61,8 @@ public class HuntTests : Play
 		Assert.Equal (0, Time.timeScale);
 		Assert.True (Find ("PauseMenu").activeSelf);
 		Assert.Equal (60, camera.fieldOfView);
+		Assert.True (Find ("Ads").activeSelf);
+		Assert.Equal (0, PlayerPrefs.GetInt ("pause_ads"));
 		Run ("press Resume");
 		Assert.Equal (1, Time.timeScale);
 		Assert.False (Find ("PauseMenu").activeSelf);
