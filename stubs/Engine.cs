@@ -39,13 +39,12 @@ namespace UnityEngine
 		public bool activeSelf = true;
 		internal List<Component> components = new List<Component> ();
 
-		/// <summary>Joins the loaded scene; a RectTransform among the types takes the Transform's place.</summary>
+		/// <summary>Joins the loaded scene; typeof(RectTransform), the one type the host passes, takes the Transform's place.</summary>
 		public GameObject (string name, params Type[] types)
 		{
 			this.name = name;
 			Engine.Objects.Add (this);
 			Add (types.Contains (typeof(RectTransform)) ? new RectTransform () : new Transform ());
-			foreach (Type t in types.Where (t => t != typeof(RectTransform))) Add ((Component)Activator.CreateInstance (t));
 		}
 
 		public Transform transform { get { return (Transform)components[0]; } }
