@@ -108,7 +108,7 @@ if (waterfall) {
 
 	public void ShowPauseMenu()
 	{
-        PlayerPrefs.SetInt("pause_ads", 1);
+	    PlayerPrefs.SetInt("pause_ads", 1);
 	    Pause = true;
 		// With time stopped, coroutines that wait on WaitForSeconds pause as well.
 		Time.timeScale = 0;
