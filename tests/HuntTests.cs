@@ -107,19 +107,15 @@ public class HuntTests : Play
 	[Fact]
 	public void LevelStartFollowsSoundAndMusicSettings ()
 	{
-		// Before the setting is ever saved, music is on, as on the main menu.
+		// Before the settings are ever saved, sound and music are on, as on the main menu.
 		Run ("load Level1");
+		Assert.All (Find ("Waterfall").GetComponents<AudioSource> (), s => Assert.False (s.mute));
 		Assert.True (Find ("Music").activeSelf);
 		PlayerPrefs.SetInt ("Sound", 0);
 		PlayerPrefs.SetInt ("Music", 0);
 		Run ("load Level1");
 		Assert.All (Find ("Waterfall").GetComponents<AudioSource> (), s => Assert.True (s.mute));
 		Assert.False (Find ("Music").activeSelf);
-		PlayerPrefs.SetInt ("Sound", 1);
-		PlayerPrefs.SetInt ("Music", 1);
-		Run ("load Level1");
-		Assert.All (Find ("Waterfall").GetComponents<AudioSource> (), s => Assert.False (s.mute));
-		Assert.True (Find ("Music").activeSelf);
 	}
 
 	[Fact]
