@@ -31,7 +31,10 @@ public class HuntTests : Play
 		Assert.True (Find ("Ads").activeSelf);
 		Assert.Equal (0, PlayerPrefs.GetInt ("gameover_ads"));
 
-		Run ("load Level1", "drag 200 0", "press Fire", "wait 4");
+		// The deer is alarmed once: a second shot does not alarm it again at a new RunSpeed.
+		Run ("load Level1", "drag 200 0", "press Fire", "wait 1");
+		Find ("Deer").GetComponent<Stag_Navigator> ().RunSpeed = 0;
+		Run ("press Fire", "wait 3");
 		Assert.InRange (Find ("Deer").transform.position.z, 59, 61);
 		// At the escape point the deer waits 5 s before the mission fails.
 		Run ("wait 4");
