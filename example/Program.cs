@@ -18,7 +18,7 @@ public class Host
 			host.Run (line);
 	}
 
-	/// <summary>A fresh run: fills the build list and loads build index 0.</summary>
+	/// <summary>A fresh run: fills the build list, loads build index 0 and runs its first frame.</summary>
 	public Host ()
 	{
 		Engine.Reset ();
@@ -30,6 +30,7 @@ public class Host
 		Engine.Levels.Add (("RaceSelection", Races));
 		for (int i = 1; i <= 4; i++) Engine.Levels.Add (("Race" + i, () => { }));
 		Application.LoadLevel (0);
+		Step ();
 		Step ();
 	}
 
