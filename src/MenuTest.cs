@@ -222,7 +222,7 @@ public class MenuTest : MonoBehaviour
                     string iSoundOn = PlayerPrefs.GetString("Sound Status");
                     if (iSoundOn == "True")
                     {
-                        if (GUI.Button(new Rect(Screen.width * 0.5f, Screen.height * 0.4f, Screen.width * 0.08f, Screen.height * 0.08f), string.Empty, mySkin.customStyles[10]))
+                        if (GUI.Button(new Rect(Screen.width * 0.5f, Screen.height * 0.4f, Screen.width * 0.08f, Screen.height * 0.08f), string.Empty, mySkin.customStyles[9]))
                         {
 							PlayerPrefs.SetString ("Sound Status", "False");
 							// The check follows the write, so turning sound off plays no click and
@@ -235,7 +235,7 @@ public class MenuTest : MonoBehaviour
                     }
                     else
                     {
-                        if (GUI.Button(new Rect(Screen.width * 0.5f, Screen.height * 0.4f, Screen.width * 0.08f, Screen.height * 0.08f), string.Empty, mySkin.customStyles[9]))
+                        if (GUI.Button(new Rect(Screen.width * 0.5f, Screen.height * 0.4f, Screen.width * 0.08f, Screen.height * 0.08f), string.Empty, mySkin.customStyles[10]))
                         {
 							PlayerPrefs.SetString ("Sound Status", "True");
 							if (PlayerPrefs.GetString("Sound Status") == "True")

@@ -43,8 +43,10 @@ public class MenuTests : Play
 		Run ("wait 3.1", "click 700 140", "click 420 270");
 		Assert.Equal ("True", PlayerPrefs.GetString ("Music On"));
 		Assert.False (Find ("musicOff").activeSelf);
-		Run ("click 420 210");
+		Assert.Contains ("Button (400, 192, 64, 38) style9", GUI.drawn);
+		Run ("click 420 210", "wait 0.04");
 		Assert.Equal ("False", PlayerPrefs.GetString ("Sound Status"));
+		Assert.Contains ("Button (400, 192, 64, 38) style10", GUI.drawn);
 
 		MenuTest menu = Find ("MenuTest").GetComponent<MenuTest> ();
 		Run ("click 400 330", "key Escape");
