@@ -75,7 +75,7 @@ public class Stag_Navigator : MonoBehaviour {
 
 			if (nav.remainingDistance < nav.stoppingDistance) {
 
-				if (alarm && (bool)DearisTarget && !(bool)nav.pathPending) {
+				if (alarm && DearisTarget && !nav.pathPending) {
 
 
 					print("Destination is " + nav.destination);
@@ -94,7 +94,7 @@ public class Stag_Navigator : MonoBehaviour {
 
 				}
 
-				if (GrazeTimer >= GrazingTime & !alarm) {
+				if (GrazeTimer >= GrazingTime && !alarm) {
 					GrazeTimer = 0;
 					anim.SetBool("Graze", false);
 
