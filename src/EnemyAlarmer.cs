@@ -12,7 +12,7 @@ public class EnemyAlarmer : MonoBehaviour
 	void Awake()
 	{
 		// Caches the animals found at Awake, so animals spawned later are not alerted.
-		Enemies = GameObject.FindGameObjectsWithTag("Animal");
+		Enemies = GameObject.FindGameObjectsWithTag(Tags.animal);
 	}
 	
 	public void AlarmAllEnemies()

@@ -40,7 +40,7 @@ if (waterfall) {
 				}
 		}
 
-		minpt=GameObject.FindGameObjectWithTag("Player").GetComponent<MobileInput>();
+		minpt=GameObject.FindGameObjectWithTag(Tags.player).GetComponent<MobileInput>();
 		// Time scale is reset because a menu may have left it at 0 before the scene reloaded.
 		Time.timeScale = 1;
 		Pause = false;

@@ -9,8 +9,8 @@ public class GameUIScript : MonoBehaviour {
 	private GameManager gm;
 
 	void Start () {
-		Minpt = GameObject.FindGameObjectWithTag ("Player").GetComponent<MobileInput> ();
-		gm = GameObject.FindGameObjectWithTag ("GameController").GetComponent<GameManager> ();
+		Minpt = GameObject.FindGameObjectWithTag (Tags.player).GetComponent<MobileInput> ();
+		gm = GameObject.FindGameObjectWithTag (Tags.gameController).GetComponent<GameManager> ();
 	}
 	
 	// Update is called once per frame

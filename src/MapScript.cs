@@ -24,7 +24,7 @@ public class MapScript : MonoBehaviour {
 	void Start () 
 	{
 		plyr = transform.FindChild ("Player").GetComponent<RectTransform> ();
-		RWplyr = GameObject.FindGameObjectWithTag ("Player").GetComponent<Transform> ();
+		RWplyr = GameObject.FindGameObjectWithTag (Tags.player).GetComponent<Transform> ();
 		RWAnimals = GameObject.FindGameObjectsWithTag (Tags.animal);
 		// One marker for each animal found at Start, matched by index to RWAnimals.
 		MpAnimals = new RectTransform[RWAnimals.Length];

@@ -35,7 +35,7 @@ public class Stag_Navigator : MonoBehaviour {
 		// GetComponentsInChildren also returns SetofWPs' own transform, so the parent counts as
 		// waypoint 0.
 		WayPoints = SetofWPs.gameObject.GetComponentsInChildren<Transform>();
-		EscapePoint = GameObject.FindGameObjectWithTag("Escape").transform;
+		EscapePoint = GameObject.FindGameObjectWithTag(Tags.escapePoint).transform;
 
 		DearisTarget = GetComponent<Target>();
 
@@ -89,7 +89,7 @@ public class Stag_Navigator : MonoBehaviour {
 					
 					} else {
 					
-						GameObject.FindGameObjectWithTag("GameController").GetComponent<GameManager>().MissionFailed();
+						GameObject.FindGameObjectWithTag(Tags.gameController).GetComponent<GameManager>().MissionFailed();
 					}
 
 				}

@@ -15,7 +15,7 @@ public class Target : MonoBehaviour {
 
 	void Start () {
 		deerHealth = GetComponent<Health>();
-		gm = GameObject.FindGameObjectWithTag ("GameController").GetComponent<GameManager> ();
+		gm = GameObject.FindGameObjectWithTag (Tags.gameController).GetComponent<GameManager> ();
 		gm.AddTarget ();
 	}
 	
