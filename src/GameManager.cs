@@ -163,8 +163,7 @@ if (waterfall) {
 	{
 		Time.timeScale = 1;
 		// Relies on the build order of scenes; the next index must be a level scene.
-		int loadLvl=Application.loadedLevel+1;
-		Application.LoadLevel (loadLvl);
+		Application.LoadLevel (Application.loadedLevel+1);
 	}
 
 }

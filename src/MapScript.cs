@@ -55,8 +55,7 @@ public class MapScript : MonoBehaviour {
 
 	Vector2 CalculatePosition(Transform t)
 	{
-		Vector2 pos = new Vector2 ((t.position.x / RelativeUnit), (t.position.z / RelativeUnit));
-		return pos;
+		return new Vector2 ((t.position.x / RelativeUnit), (t.position.z / RelativeUnit));
 
 	}
 }

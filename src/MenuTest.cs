@@ -30,8 +30,7 @@ public class MenuTest : MonoBehaviour
 			        Time.timeScale = 1;
 					// Music state is stored as the strings "True" or "False" under "Music On",
 					// which is a different key from the int "Music" that GameManager reads.
-					string iMusicOn = PlayerPrefs.GetString("Music On","False");
-					if (iMusicOn == "True") 
+					if (PlayerPrefs.GetString("Music On","False") == "True") 
 					{
 						musicOff.SetActive (false);
 					}
@@ -190,8 +189,7 @@ public class MenuTest : MonoBehaviour
                     
                     // With no default, a missing key reads as an empty string and shows the "music
                     // off" style.
-                    string iMusicOn = PlayerPrefs.GetString("Music On");
-                    if (iMusicOn == "True")
+                    if (PlayerPrefs.GetString("Music On") == "True")
                     {
                         // Style 9 is shown when the setting is on and style 10 when it is off; the
                         // sound toggle below uses the same pair.
@@ -219,8 +217,7 @@ public class MenuTest : MonoBehaviour
                     }
 
 
-                    string iSoundOn = PlayerPrefs.GetString("Sound Status");
-                    if (iSoundOn == "True")
+                    if (PlayerPrefs.GetString("Sound Status") == "True")
                     {
                         if (GUI.Button(new Rect(Screen.width * 0.5f, Screen.height * 0.4f, Screen.width * 0.08f, Screen.height * 0.08f), string.Empty, mySkin.customStyles[9]))
                         {
