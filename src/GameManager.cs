@@ -27,14 +27,14 @@ public class GameManager : MonoBehaviour {
         PlayerPrefs.SetInt("level_ads", 0);
         PlayerPrefs.SetInt("gameover_ads", 0);
 if (waterfall) {
-				AudioSource[] selectSouce = waterfall.GetComponents<AudioSource>();
+				AudioSource[] waterfallSources = waterfall.GetComponents<AudioSource>();
 		// Sound defaults to on (1) when the key was never saved.
 		if (PlayerPrefs.GetInt ("Sound", 1) == 1) {
-						foreach (AudioSource src in selectSouce) {
+						foreach (AudioSource src in waterfallSources) {
 								src.mute = false;
 						}
 				} else {
-						foreach (AudioSource src in selectSouce) {
+						foreach (AudioSource src in waterfallSources) {
 								src.mute = true;
 						}
 				}
