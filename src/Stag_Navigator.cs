@@ -24,7 +24,7 @@ public class Stag_Navigator : MonoBehaviour {
 	private float currSpeed;
 
 	private Health stagHealth;
-	private Target DearisTarget;
+	private Target DeerIsTarget;
 
 
 
@@ -37,7 +37,7 @@ public class Stag_Navigator : MonoBehaviour {
 		WayPoints = SetofWPs.gameObject.GetComponentsInChildren<Transform>();
 		EscapePoint = GameObject.FindGameObjectWithTag(Tags.escapePoint).transform;
 
-		DearisTarget = GetComponent<Target>();
+		DeerIsTarget = GetComponent<Target>();
 
 		charCntrlr = GetComponent<CharacterController>();
 		anim = GetComponent<Animator>();
@@ -75,7 +75,7 @@ public class Stag_Navigator : MonoBehaviour {
 
 			if (nav.remainingDistance < nav.stoppingDistance) {
 
-				if (alarm && DearisTarget && !nav.pathPending) {
+				if (alarm && DeerIsTarget && !nav.pathPending) {
 
 
 					print("Destination is " + nav.destination);
